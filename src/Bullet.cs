@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class Bullet : MonoBehaviour {
+	public Texture2D bulletTex;
+
+	private float wBullet;
+	private float hBullet;
+
+	void Start () {
+		// Centres an icon 2% wide and 12% tall at 85% and 30% of the screen.
+		wBullet = Screen.width*0.85f - Screen.width*0.02f/2;
+		hBullet = Screen.height*0.3f - Screen.height*0.12f/2;
+		
+	}
+	
+	void Update () {
+	
+	}
+	
+	void OnGUI() {
+		GUI.DrawTexture (new Rect (wBullet, hBullet, Screen.width*0.02f, Screen.height*0.12f), bulletTex);
+	}
+}
