@@ -94,6 +94,7 @@ namespace UnityEngine
 			return null;
 		}
 		public T GetComponent<T> () where T : class { return GetComponent (typeof(T)) as T; }
+		public T[] GetComponents<T> () where T : class { return components.FindAll (c => c is T).ConvertAll (c => c as T).ToArray (); }
 
 		public void SendMessage (string methodName, object value, SendMessageOptions options)
 		{
