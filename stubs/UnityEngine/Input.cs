@@ -89,7 +89,7 @@ namespace UnityEngine
 	/// </summary>
 	public static class PlayerPrefs
 	{
-		static string file = Path.Combine (Environment.GetFolderPath (Environment.SpecialFolder.LocalApplicationData), "car-chase", "PlayerPrefs.txt");
+		static string file = Path.Combine (Environment.GetFolderPath (Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "car-chase", "PlayerPrefs.txt");
 		static Dictionary<string, int> values;
 
 		public static string path {
