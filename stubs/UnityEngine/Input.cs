@@ -77,7 +77,6 @@ namespace UnityEngine
 		}
 
 		public static Touch[] touches { get { return held.ToArray (); } }
-		public static int touchCount { get { return held.Count; } }
 		public static bool GetKeyDown (string name) { return keysDown.Contains (name); }
 		public static float GetAxis (string name) { float v; return axes.TryGetValue (name, out v) ? v : 0; }
 		public static bool GetMouseButtonDown (int button) { return false; }

@@ -28,7 +28,6 @@ namespace UnityEngine
 
 		public static Object Instantiate (Object original) { return Engine.Clone (original, null, null); }
 		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation) { return Engine.Clone (original, position, rotation); }
-		public static T Instantiate<T> (T original) where T : Object { return (T)Instantiate ((Object)original); }
 
 		/// <summary>
 		/// The object goes at the end of the frame, as in Unity.
@@ -56,7 +55,6 @@ namespace UnityEngine
 		public Transform transform { get { return (Transform)components [0]; } }
 		public GameObject gameObject { get { return this; } }
 
-		public GameObject () : this ("New Game Object") { }
 		public GameObject (string name, params Type[] types)
 		{
 			this.name = name;
@@ -189,10 +187,6 @@ namespace UnityEngine
 			}
 		}
 
-		public int childCount { get { return children.Count; } }
-		public Transform GetChild (int i) { return children [i]; }
-		public Transform Find (string n) { return children.Find (t => t.name == n); }
-
 		public Vector3 lossyScale { get { return parent == null ? localScale : Vector3.Scale (parent.lossyScale, localScale); } }
 
 		public Vector3 position {
@@ -215,8 +209,6 @@ namespace UnityEngine
 			Vector3 s = lossyScale, l = Quaternion.Inverse (rotation) * (p - position);
 			return new Vector3 (l.x / s.x, l.y / s.y, l.z / s.z);
 		}
-
-		public void LookAt (Vector3 worldPosition) { rotation = Quaternion.LookRotation (worldPosition - position); }
 	}
 
 	public class RectTransform : Transform
