@@ -21,7 +21,8 @@ public class DrivingTests : Play
 	public void AcceleratorDrivesAndBrakeLightsAndReverses ()
 	{
 		Run ("touch 1 1170 560", "frames 5");
-		Assert.True (VehicleControl.accelPressed);
+		Assert.Equal (1, VehicleControl.accel);
+		Assert.Equal (1, FrontWheel ().brakeTorque);
 		Assert.True (FrontWheel ().motorTorque > 0);
 		Run ("lift 1", "touch 2 1000 600", "frames 10");
 		Assert.True (VehicleControl.stopLight);
