@@ -26,7 +26,6 @@ namespace UnityEngine
 		public override int GetHashCode () { return base.GetHashCode (); }
 		public override string ToString () { return name; }
 
-		public static Object Instantiate (Object original) { return Engine.Clone (original, null, null); }
 		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation) { return Engine.Clone (original, position, rotation); }
 
 		/// <summary>

@@ -52,7 +52,6 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity, centerOfMass;
-		public float mass = 1;
 	}
 
 	public class Light : Behaviour
@@ -71,7 +70,6 @@ namespace UnityEngine
 		public bool isPlaying { get; private set; }
 		public void Play () { isPlaying = true; }
 		public void Pause () { isPlaying = false; }
-		public void Stop () { isPlaying = false; }
 		public void PlayOneShot (AudioClip clip) { }
 	}
 
