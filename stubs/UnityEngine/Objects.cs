@@ -52,7 +52,6 @@ namespace UnityEngine
 
 		public string tag = "Untagged";
 		public Transform transform { get { return (Transform)components [0]; } }
-		public GameObject gameObject { get { return this; } }
 
 		public GameObject (string name, params Type[] types)
 		{
@@ -101,13 +100,6 @@ namespace UnityEngine
 
 		public AudioSource audio { get { return GetComponent<AudioSource> (); } }
 		public Renderer renderer { get { return GetComponent<Renderer> (); } }
-
-		public static GameObject Find (string name)
-		{
-			foreach (GameObject go in Engine.objects)
-				if (go.name == name && go.activeInHierarchy) return go;
-			return null;
-		}
 	}
 
 	public class Component : Object
