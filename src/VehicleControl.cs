@@ -1198,9 +1198,10 @@ public class VehicleControl : MonoBehaviour
 		
 		if(collider.transform.name == "Edge") 
         {
-			// Damage scales with relative speed, e.g. 40 gives 6 HP. HP is clamped at 0, reaching
-			// 0 sets fail, and above 20 the hit also sets crash.
-			HealthM3.currentHP = HealthM3.currentHP - 0.15f * PoliceBotMission3.relativeSpeed;
+			// Damage scales with the relative speed of this mission's bot, e.g. 40 gives 6 HP. HP is
+			// clamped at 0, reaching 0 sets fail, and above 20 the hit also sets crash.
+			float relativeSpeed = BotControl.lvl == 5 ? BotMission3.relativeSpeed : PoliceBotMission3.relativeSpeed;
+			HealthM3.currentHP = HealthM3.currentHP - 0.15f * relativeSpeed;
 	
 			if(HealthM3.currentHP < 0)
             {
@@ -1212,7 +1213,7 @@ public class VehicleControl : MonoBehaviour
 				fail = true;
 			}
 
-			if(PoliceBotMission3.relativeSpeed > 20) {
+			if(relativeSpeed > 20) {
 				crash = true;
 			}
 		}

@@ -73,6 +73,14 @@ public class MissionTests : Play
 		Run ("place Curb 30 0 0", "velocity Bot 0 0 25", "enter Bot Trigger3", "frames 2");
 		Assert.True (TownOrientation2.collide3);
 		Assert.Equal (-200, Wheel ("Bot/WheelBR").motorTorque);
+		AudioSource crashSound = Find ("Bot/LazerL").GetComponent<AudioSource> ();
+		Run ("velocity Player 0 0 27", "frames 2", "enter Player Bot/Edge", "exit Player Bot/Edge", "frames 1");
+		Assert.Equal (99.7f, HealthM3.currentHP, 3);
+		Assert.False (crashSound.isPlaying);
+		Run ("velocity Player 0 0 50", "frames 2", "enter Player Bot/Edge", "frames 1");
+		Assert.Equal (95.95f, HealthM3.currentHP, 3);
+		Assert.False (VehicleControl.crash);
+		Assert.True (crashSound.isPlaying);
 	}
 
 	[Fact]
