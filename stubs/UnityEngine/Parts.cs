@@ -6,6 +6,17 @@ namespace UnityEngine
 	{
 		public bool enabled = true;
 		public bool isTrigger;
+
+		/// <summary>
+		/// The Rigidbody on the collider's object or on its nearest parent that has one, or null.
+		/// </summary>
+		internal Rigidbody attachedRigidbody {
+			get {
+				Transform t = transform;
+				while (t != null && t.GetComponent<Rigidbody> () == null) t = t.parent;
+				return t == null ? null : t.GetComponent<Rigidbody> ();
+			}
+		}
 	}
 
 	/// <summary>
@@ -34,10 +45,21 @@ namespace UnityEngine
 
 	public class WheelCollider : Collider
 	{
-		public float motorTorque, brakeTorque, steerAngle, rpm, mass = 20, suspensionDistance = 0.3f;
+		public float motorTorque, brakeTorque, steerAngle, mass = 20, suspensionDistance = 0.3f;
 		public float radius = 0.5f;
 		public JointSpring suspensionSpring;
 		public WheelFrictionCurve forwardFriction, sidewaysFriction;
+
+		/// <summary>
+		/// Stands in for the solver's wheel spin: the wheel rolls without slip at its car's velocity
+		/// along the wheel.
+		/// </summary>
+		public float rpm {
+			get {
+				Rigidbody body = attachedRigidbody;
+				return body ? Vector3.Dot (body.velocity, transform.forward) / (2 * Mathf.PI * radius) * 60 : 0;
+			}
+		}
 
 		/// <summary>
 		/// No physics solver here, so the wheel never touches the ground.

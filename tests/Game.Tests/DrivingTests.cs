@@ -44,13 +44,17 @@ public class DrivingTests : Play
 	}
 
 	[Fact]
-	public void GearShiftsAreLockedOutAfterAShift ()
+	public void GearsShiftWithEngineSpeedAndAreLockedOutAfterAShift ()
 	{
 		Run ("key page up", "frames 1");
 		Assert.Equal (2, player.currentGear);
 		Run ("key page up", "frames 1", "key page down", "frames 1");
 		Assert.Equal (2, player.currentGear);
 		Run ("wait 1", "key page down", "frames 1");
+		Assert.Equal (1, player.currentGear);
+		Run ("velocity Player 0 0 30", "touch 1 1170 560", "frames 150");
+		Assert.True (player.currentGear > 1);
+		Run ("lift 1", "velocity Player 0 0 2", "frames 200");
 		Assert.Equal (1, player.currentGear);
 	}
 
