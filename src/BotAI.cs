@@ -204,8 +204,6 @@ public class BotAI : MonoBehaviour {
         hitL = false;
         hitR = false;
 
-        steer = 0f;
-
         RaycastHit hit;
         Ray ray1 = new Ray(lazerL.transform.position, lazerL.transform.forward);
 

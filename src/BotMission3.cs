@@ -414,7 +414,7 @@ public class BotMission3 : MonoBehaviour {
 				turn = true;
 			}	else {
 						TownOrientation2.coll13 = true;
-						turn = true;
+						turn = false;
 					}
 		}
 		
@@ -494,7 +494,7 @@ public class BotMission3 : MonoBehaviour {
 				turn = true;
 			}	else {
 						TownOrientation2.coll21 = true;
-						turn = true;
+						turn = false;
 					}
 		}
 		

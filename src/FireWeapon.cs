@@ -69,7 +69,7 @@ public class FireWeapon : MonoBehaviour {
 	void Update () {
 
 		//if pressing a shooting button
-		if(bullet>0 && shoot.IsDownPressed()){
+		if(bullet>0 && shoot.IsDownPressed() && !explosion){
 
 			//if active
 			if(gunActive){

@@ -535,9 +535,11 @@ public class PoliceBotAI1 : MonoBehaviour
 		
 		
 		// This runs after every other steering step except the win check, so its steer = -1
-		// replaces any earlier value. It applies when the two headings differ and the sections are
-		// more than one apart. Sections 1 and 22 count as neighbours, which is why they get
+		// replaces any earlier value but the reverse block's steer, which stands while reversing and
+		// turns the car the way -1 does forward. It applies when the two headings differ and the sections
+		// are more than one apart. Sections 1 and 22 count as neighbours, which is why they get
 		// separate range checks.
+		float reverseSteer = steer;
 		if (field != 1 && field != triggersCount && VehicleControl.field != 1 && VehicleControl.field != triggersCount) {
 			if (Mathf.Abs (field - VehicleControl.field) > 1) {
 				if (rightDirect == true && direct == false) {
@@ -580,6 +582,9 @@ public class PoliceBotAI1 : MonoBehaviour
 					steer = -1f;
 				}
 			}
+		}
+		if (noHit == false && OnTriggerSnow.back == true) {
+			steer = reverseSteer;
 		}
 		// This comes last so a win overrides every earlier throttle and steer.
 		if (DistanceSnow.win == true) {
@@ -653,7 +658,7 @@ public class PoliceBotAI1 : MonoBehaviour
 			if (transform.eulerAngles.y > 135f && transform.eulerAngles.y < 315f) {
 				field = 9;
 			} else {
-				field = 7;
+				field = 8;
 			}
 		}
 		
@@ -669,7 +674,7 @@ public class PoliceBotAI1 : MonoBehaviour
 			if (transform.eulerAngles.y > 135f && transform.eulerAngles.y < 315f) {
 				field = 11;
 			} else {
-				field = 9;
+				field = 10;
 			}
 		}
 		

@@ -670,6 +670,8 @@ public class PoliceBotAI2 : MonoBehaviour
 
 
 		// übernehmen der Sonderfall-Variablen
+		// While reversing, the reverse steer above stands; it turns the car the way -1 does forward.
+		float reverseSteer = steer;
 		if (field != 1 && field != triggersCount && VehicleControl.field != 1 && VehicleControl.field != triggersCount)
 		{
 			// von der unterschiedlichen Seite
@@ -754,6 +756,10 @@ public class PoliceBotAI2 : MonoBehaviour
 					steer = -1;
 				}
 			}
+		}
+		if (OnTriggerSnow.back2)
+		{
+			steer = reverseSteer;
 		}
 
 
@@ -903,13 +909,11 @@ public class PoliceBotAI2 : MonoBehaviour
 					field = 9;
 				} else
 				{
-					// Unlike the other triggers, Trigger8 and Trigger10 fall back to the zone one
-					// below their own number.
-					field = 7;
+					field = 8;
 				}
 			} else
 			{
-				field = 7;
+				field = 8;
 			}
 		}
 		if (collider.transform.name == "Trigger9")
@@ -937,11 +941,11 @@ public class PoliceBotAI2 : MonoBehaviour
 					field = 11;
 				} else
 				{
-					field = 9;
+					field = 10;
 				}
 			} else
 			{
-				field = 9;
+				field = 10;
 			}
 		}
 		if (collider.transform.name == "Trigger11")

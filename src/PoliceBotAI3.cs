@@ -438,9 +438,8 @@ public class PoliceBotAI3 : MonoBehaviour
 
 				hitL = false;
 				hitR = false;
-				// Steer is reset to neutral here. Only the ray, reverse, pressing and section
+				// The heading steer above stands unless the ray, reverse, pressing or section
 				// rules below set it.
-				steer = 0;
 
 				RaycastHit hit;
 				Ray ray = new Ray (lazerL.transform.position, lazerL.transform.forward);
@@ -573,8 +572,10 @@ public class PoliceBotAI3 : MonoBehaviour
 		
 				// Sections more than one apart start a back chase, with 1 and 22 counted as
 				// neighbours. When this car's rightDirect disagrees with direct, steer is set to
-				// -1. This block runs last apart from the win check, so it overrides pressing and
-				// reversing steer.
+				// -1. This block runs last apart from the win check, so it overrides pressing steer.
+				// While reversing the reverse steer stands, as it turns the car the way -1 does
+				// forward.
+				float reverseSteer = steer;
 				if (field != 1 && field != triggersCount && VehicleControl.field != 1 && VehicleControl.field != triggersCount) {
 						if (Mathf.Abs (field - VehicleControl.field) > 1) {
 								backChase = true;
@@ -618,6 +619,8 @@ public class PoliceBotAI3 : MonoBehaviour
 										steer = -1;
 						}
 				}
+				if (!noHit && OnTriggerSnow.back3)
+						steer = reverseSteer;
 
 				// After a win the car neither drives nor steers. This runs last, so it overrides
 				// everything above.
@@ -728,7 +731,7 @@ public class PoliceBotAI3 : MonoBehaviour
 						if (transform.eulerAngles.y > 135 && transform.eulerAngles.y < 315)
 								field = 9;
 						else
-								field = 7;
+								field = 8;
 				}
 		
 				if (collider.transform.name == "Trigger9") {
@@ -744,7 +747,7 @@ public class PoliceBotAI3 : MonoBehaviour
 						if (transform.eulerAngles.y > 135 && transform.eulerAngles.y < 315)
 								field = 11;
 						else
-								field = 9;
+								field = 10;
 				}
 		
 				if (collider.transform.name == "Trigger11") {

@@ -904,7 +904,7 @@ public class PoliceBotMission3 : MonoBehaviour
 			else
 			{
 				TownOrientation.coll13 = true;
-				turn = true;
+				turn = false;
 			}
 		}
 		if (collider.transform.name == "Trigger14")
@@ -1008,7 +1008,7 @@ public class PoliceBotMission3 : MonoBehaviour
 			else
 			{
 				TownOrientation.coll21 = true;
-				turn = true;
+				turn = false;
 			}
 		}
 		if (collider.transform.name == "Trigger22")

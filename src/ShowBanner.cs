@@ -11,6 +11,7 @@ public class ShowBanner : MonoBehaviour {
     public float adDelay = 60f;
     public float adShowhedDelay = 20f;
     public bool isStart = true;
+    IEnumerator showing;
 
     // Use this for initialization
     void Start() {
@@ -38,12 +39,13 @@ public class ShowBanner : MonoBehaviour {
 
     public void Run() {
         isActive = true;
-		StartCoroutine (Showing ());
+		StartCoroutine (showing = Showing ());
     }
 
     public void Stop() {
         isActive = false;
-		StopCoroutine (Showing());
+		// StopCoroutine throws on null, which it would be before any Run.
+		if (showing != null) StopCoroutine (showing);
     }
 
     public void Show(){

@@ -826,7 +826,7 @@ public class VehicleControl : MonoBehaviour
 
 			} else {
 
-				if (Particle [3] != null && currentWheel > 1) { // This part of code makes our car without emitter particles
+				if (Particle [currentWheel] != null && currentWheel > 1) { // This part of code makes our car without emitter particles
 
 					ParticleEmitter emitter = Particle[currentWheel].GetComponent<ParticleEmitter>();
 
@@ -996,7 +996,7 @@ public class VehicleControl : MonoBehaviour
 		
 		
 		// Heading decides the section. Entering one way sets the next number, the other way keeps
-		// this one. Trigger8 and Trigger10 fall back to 7 and 9, and Trigger22 wraps to 1.
+		// this one. Trigger22 wraps to 1.
 		if(collider.transform.name == "Trigger1")
         {
 			if(transform.eulerAngles.y > 315 || transform.eulerAngles.y < 135){
@@ -1065,7 +1065,7 @@ public class VehicleControl : MonoBehaviour
 			if(transform.eulerAngles.y > 135 && transform.eulerAngles.y < 315){
 				field = 9;
 			} else {
-				field = 7;
+				field = 8;
 			}
 		}
 		
@@ -1083,7 +1083,7 @@ public class VehicleControl : MonoBehaviour
 			if(transform.eulerAngles.y > 135 && transform.eulerAngles.y < 315){
 				field = 11;
 			} else {
-				field = 9;
+				field = 10;
 			}
 		}
 		

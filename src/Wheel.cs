@@ -82,16 +82,15 @@ public class Wheel : MonoBehaviour
         {
             if (wheelBeingHeld)
             {
+                wheelBeingHeld = false;
                 foreach (Touch t in Input.touches)
             {
                 if (t.fingerId == touchId)
                 {
                     touchPosition = t.position;
 
-                    if (t.phase == TouchPhase.Ended)
-                    {
-                        wheelBeingHeld = false;
-                    }
+                    // Held until the touch ends, is cancelled or is gone from the list.
+                    wheelBeingHeld = t.phase != TouchPhase.Ended && t.phase != TouchPhase.Canceled;
                     break;
                 }
             }
@@ -101,7 +100,8 @@ public class Wheel : MonoBehaviour
             //Get angle between vector from wheel center to touch position and vector pointing up
             wheelNewAngle = Vector2.Angle(Vector2.up, WheelPosition2 - wheelCenter);
 
-            if (Vector2.Distance(touchPosition, wheelCenter) > (wheelPosition.xMax - wheelPosition.xMin) * 0.08f)
+            // A touch that is gone leaves touchPosition at zero, which gives no angle.
+            if (touchPosition != Vector2.zero && Vector2.Distance(touchPosition, wheelCenter) > (wheelPosition.xMax - wheelPosition.xMin) * 0.08f)
             {
                 if (touchPosition.x > wheelCenter.x)
                 {

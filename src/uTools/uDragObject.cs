@@ -37,7 +37,7 @@ namespace uTools
 				{
 						var from = cacheTarget.localPosition;
 						var to = from + new Vector3 (eventData.delta.x, eventData.delta.y);
-						uTweenPosition.Begin (gameObject, from, to, 0.02f);
+						uTweenPosition.Begin (cacheTarget.gameObject, from, to, 0.02f);
 				}
 		}
 }

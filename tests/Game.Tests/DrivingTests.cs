@@ -69,7 +69,10 @@ public class DrivingTests : Play
 		Run ("place Player 0 0 0 300", "enter Player Trigger22");
 		Assert.Equal (1, VehicleControl.field);
 		Run ("place Player 0 0 0 100", "enter Player Trigger8");
-		Assert.Equal (7, VehicleControl.field);
+		Assert.Equal (8, VehicleControl.field);
+		Run ("place Police1 0 0 0 100", "enter Police1 Trigger8", "place Police3 0 0 0 100", "enter Police3 Trigger10");
+		Assert.Equal (8, PoliceBotAI1.field);
+		Assert.Equal (10, PoliceBotAI3.field);
 	}
 
 	[Fact]

@@ -84,7 +84,14 @@ public class FlowTests : Play
 			Engine.LoadScene (0);
 			Run ("frames 1");
 			Assert.Contains ("ad shown: 8", ads.ToString ());
-			Run ("wait 21");
+			// Stopped and run again, only the new loop hides the banner, 20 s after it starts.
+			ShowBanner banner = Find ("Banner").GetComponent<ShowBanner> ();
+			Run ("wait 5");
+			banner.Stop ();
+			banner.Run ();
+			Run ("wait 16");
+			Assert.DoesNotContain ("ad hidden: 8", ads.ToString ());
+			Run ("wait 5");
 			Assert.Contains ("ad hidden: 8", ads.ToString ());
 		} finally {
 			Console.SetOut (console);

@@ -25,6 +25,13 @@ public class LibraryTests
 		Engine.Frames (5);
 		Assert.Equal (new Vector3 (130, 30, 0), panel.transform.localPosition);
 		Assert.Same (panel.transform, drag.target);
+		// Dragged by a handle, the target moves and the handle stays.
+		uDragObject byHandle = new GameObject ("Handle", typeof(RectTransform)).AddComponent<uDragObject> ();
+		byHandle.target = panel.GetComponent<RectTransform> ();
+		byHandle.OnDrag (new PointerEventData { delta = new Vector2 (10, 0) });
+		Engine.Frames (5);
+		Assert.Equal (new Vector3 (140, 30, 0), panel.transform.localPosition);
+		Assert.Equal (Vector3.zero, byHandle.transform.localPosition);
 	}
 
 	[Fact]

@@ -31,8 +31,9 @@ public class MissionTests : Play
 	public void SnowBotIsCaughtAfterTenSecondsCloseAndSlow ()
 	{
 		Mission (3);
-		Run ("frames 1", "place Bot 0 0 8", "velocity Bot 0 0 5", "frames 2");
+		Run ("frames 1", "place Bot 0 0 8 90", "velocity Bot 0 0 5", "frames 2");
 		Assert.Equal (18, BotControl.speed, 3);
+		Assert.Equal (-40, Wheel ("Bot/WheelFL").steerAngle);
 		Assert.False (DistanceSnow.near);
 		Assert.Equal (70, Wheel ("Bot/WheelBL").motorTorque);
 		Run ("velocity Bot 0 0 1", "frames 2");
@@ -73,6 +74,8 @@ public class MissionTests : Play
 		Run ("place Curb 30 0 0", "velocity Bot 0 0 25", "enter Bot Trigger3", "frames 2");
 		Assert.True (TownOrientation2.collide3);
 		Assert.Equal (-200, Wheel ("Bot/WheelBR").motorTorque);
+		Run ("enter Bot Trigger13", "frames 2");
+		Assert.Equal (80, Wheel ("Bot/WheelBR").motorTorque);
 		AudioSource crashSound = Find ("Bot/LazerL").GetComponent<AudioSource> ();
 		Run ("velocity Player 0 0 27", "frames 2", "enter Player Bot/Edge", "exit Player Bot/Edge", "frames 1");
 		Assert.Equal (99.7f, HealthM3.currentHP, 3);

@@ -51,6 +51,17 @@ public class RuleTests : Play
 	}
 
 	[Fact]
+	public void PoliceCarsSteerToTheirHeadingAndKeepTheReverseTurnFarFromThePlayer ()
+	{
+		Mission (4);
+		Run ("frames 1", "place Police3 -3 0 -35 90", "frames 2");
+		Assert.Equal (-1, PoliceBotAI3.steer);
+		Run ("place Police2 3 0 -25 180", "enter Police2 Trigger4", "enter Player Trigger19", "enter Curb Police2/TouchL", "enter Curb Police2/CubeL", "frames 2");
+		Assert.True (OnTriggerSnow.back2);
+		Assert.Equal (1, PoliceBotAI2.steer);
+	}
+
+	[Fact]
 	public void SnowZoneTagPicksTheFlagSetAndExitClearsIt ()
 	{
 		Mission (4);
