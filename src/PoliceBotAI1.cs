@@ -535,10 +535,10 @@ public class PoliceBotAI1 : MonoBehaviour
 		
 		
 		// This runs after every other steering step except the win check, so its steer = -1
-		// replaces any earlier value but the reverse block's steer, which stands while reversing and
-		// turns the car the way -1 does forward. It applies when the two headings differ and the sections
-		// are more than one apart. Sections 1 and 22 count as neighbours, which is why they get
-		// separate range checks.
+		// replaces any earlier value but the reverse block's steer, which stands while reversing
+		// and turns the car the way -1 does forward. It applies when the two headings differ and
+		// the sections are more than one apart. Sections 1 and 22 count as neighbours, which is
+		// why they get separate range checks.
 		float reverseSteer = steer;
 		if (field != 1 && field != triggersCount && VehicleControl.field != 1 && VehicleControl.field != triggersCount) {
 			if (Mathf.Abs (field - VehicleControl.field) > 1) {
