@@ -12,8 +12,8 @@ public class Distance : MonoBehaviour {
 	void Update () {
 		// Uses the previous frame's breakChase. At 300 m or more, sec drops once per second, and
 		// after 10 such seconds the chase is won. Dropping below 300 m resets sec to 10.
-		if(breakChase && !IsInvoking("b")) {
-			Invoke("b", 1);
+		if(breakChase && !IsInvoking("CountDown")) {
+			Invoke("CountDown", 1);
 		}
 		if(!breakChase) {
 			sec = 10;
@@ -46,7 +46,7 @@ public class Distance : MonoBehaviour {
 		}
 	}
 	
-	void b() {
+	void CountDown() {
 		sec--;
 		if(sec == 0) {
 			win = true;

@@ -10,8 +10,8 @@ public class DistanceSnow : MonoBehaviour {
 	}
 
 	void Update () {
-		if(near && !IsInvoking("b")) {
-			Invoke("b", 1);
+		if(near && !IsInvoking("CountDown")) {
+			Invoke("CountDown", 1);
 		}
 		if(!near) {
 			sec = 10;
@@ -28,7 +28,7 @@ public class DistanceSnow : MonoBehaviour {
 
 	}
 
-	void b() {
+	void CountDown() {
 		sec--;
 		if(sec == 0) {
 			win = true;

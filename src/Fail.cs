@@ -30,7 +30,7 @@ public class Fail : MonoBehaviour {
 
 			// The IsInvoking guard keeps repeated frames from stacking several reloads; the
 			// mission restarts five seconds after failing.
-			if(!IsInvoking("f")){Invoke("f",5);}
+			if(!IsInvoking("Restart")){Invoke("Restart",5);}
 
 		}
 
@@ -40,7 +40,7 @@ public class Fail : MonoBehaviour {
 	/// Static fields outlive a scene load, so every mission flag is put back to its starting value
 	/// before the reload, or the next attempt would begin failed, armed or half-triggered.
 	/// </summary>
-	void f(){
+	void Restart(){
 
 		BotControl2.fail = false;
 		BotControl3.fail = false;
@@ -116,7 +116,7 @@ public class Fail : MonoBehaviour {
 		VehicleControl.accel = 0;
 		Pause.pause = false;
 		Pause.resume = false;
-		Pause.k = false;
+		Pause.pausePressed = false;
 
 		// Mission scenes sit three indices after their lvl value, the same offset LoadingGame
 		// uses.

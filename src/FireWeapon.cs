@@ -99,10 +99,10 @@ public class FireWeapon : MonoBehaviour {
 		muzzleFlash.renderer.enabled = true;
 
 		// Enable the point light for light flash
-		(firingLight).enabled = true;
+		firingLight.enabled = true;
 
 		// Disable the flashes after short time
-		if(!IsInvoking("d")){Invoke("d",muzzleFlashLength);}
+		if(!IsInvoking("DisableFlashes")){Invoke("DisableFlashes",muzzleFlashLength);}
 
 		// Play a sound if there is one
 		if(shotSound) audio.PlayOneShot(shotSound);
@@ -165,7 +165,7 @@ public class FireWeapon : MonoBehaviour {
 	}
 
 	//disable flash lights
-	void d(){
+	void DisableFlashes(){
 
 		firingLight.enabled = false;
 		muzzleFlash.renderer.enabled = false;

@@ -57,9 +57,9 @@ public class FireWeaponBot : MonoBehaviour {
 	public static bool properDirection;
 
 	/// <summary>
-	/// Delay before the next shot, first 0.2 seconds and then chosen anew by s.
+	/// Delay before the next shot, first 0.2 seconds and then chosen anew by NextShot.
 	/// </summary>
-	private float j = 0.2f;
+	private float shotDelay = 0.2f;
 
 	//ray length
 	private float rayLength = 2000;
@@ -81,7 +81,7 @@ public class FireWeaponBot : MonoBehaviour {
 		// Fires only while PoliceAI reports the target closer than 70 units and no explosion has
 		// happened.
 		if(PoliceAI.distance < 70 & !explosion){
-			if(PoliceAI.shoot & !IsInvoking("s")){Invoke("s",j);}
+			if(PoliceAI.shoot & !IsInvoking("NextShot")){Invoke("NextShot",shotDelay);}
 		}
 		if(shoot){
 			if(gunActive){Shoot();}
@@ -112,10 +112,10 @@ public class FireWeaponBot : MonoBehaviour {
 		muzzleFlash.renderer.enabled = true;
 		
 		// Enable the point light for light flash
-		(firingLight).enabled = true;
+		firingLight.enabled = true;
 		
 		// Disable the flashes after short time
-		if(!IsInvoking("d")){Invoke("d",muzzleFlashLength);}
+		if(!IsInvoking("DisableFlashes")){Invoke("DisableFlashes",muzzleFlashLength);}
 		
 		// Play a sound if there is one
 		if(shotSound) audio.PlayOneShot(shotSound);
@@ -173,7 +173,7 @@ public class FireWeaponBot : MonoBehaviour {
 	}
 	
 	//disable flashes
-	void d(){
+	void DisableFlashes(){
 		
 		firingLight.enabled = false;
 		muzzleFlash.renderer.enabled = false;
@@ -181,11 +181,11 @@ public class FireWeaponBot : MonoBehaviour {
 	}
 
 	//to shoot
-	void s(){
+	void NextShot(){
 		shoot = true;
 		// Next delay is 300 to 1499 milliseconds, turned into seconds, e.g. 900 becomes 0.9.
-		j = interval.Next(300,1500);
-		j = j*0.001f;
+		shotDelay = interval.Next(300,1500);
+		shotDelay = shotDelay*0.001f;
 	}
 
 }

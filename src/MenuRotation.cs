@@ -21,12 +21,12 @@ public class MenuRotation : MonoBehaviour {
 	void Update () {
 	
 		// Rotation steps at most once per frame, so the turn speed depends on frame rate.
-		if(!IsInvoking("f")){Invoke("f",0.01f);}
+		if(!IsInvoking("Rotate")){Invoke("Rotate",0.01f);}
 
 	}
 
 	//rotation function
-	void f(){
+	void Rotate(){
 
 		//rotate by the y-axis
 		worldAngle.y = worldAngle.y + 0.5f;

@@ -31,10 +31,10 @@ public class Pause : MonoBehaviour {
 	private GUIStyle stMainMenu = new GUIStyle();
 	private float fX, fY, fWidth, fHeight;
 	/// <summary>
-	/// resume and k are static requests that are consumed in Update. k asks to pause, and resume
-	/// asks to toggle back out of pause.
+	/// resume and pausePressed are static requests that are consumed in Update. pausePressed asks to
+	/// pause, and resume asks to toggle back out of pause.
 	/// </summary>
-	public static bool resume ,k;
+	public static bool resume ,pausePressed;
 	/// <summary>
 	/// Music on or off is per instance and is not reset on restart. The music source restarts on
 	/// unpause only when this is true.
@@ -82,13 +82,13 @@ public class Pause : MonoBehaviour {
 		// instead.
 		if(!pause && p.IsDownPressed())
 		{	
-			k=true;
+			pausePressed=true;
 		}
 		
-		// This is a single toggle. k while unpaused freezes the game, and resume while paused
-		// unfreezes it. Either flag in the other state flips the state, because the branch checks
-		// pause and not which flag fired.
-		if(k || resume)
+		// This is a single toggle. pausePressed while unpaused freezes the game, and resume while
+		// paused unfreezes it. Either flag in the other state flips the state, because the branch
+		// checks pause and not which flag fired.
+		if(pausePressed || resume)
 		{
 			if(!pause)
 			{
@@ -100,7 +100,7 @@ public class Pause : MonoBehaviour {
 				audio3.audio.Pause();
 				audioMusic.audio.Pause();
 				pause = true;
-				k=false;
+				pausePressed=false;
 			}
 			else
 			{
@@ -234,7 +234,7 @@ public class Pause : MonoBehaviour {
 			
 			pause = false;
 			resume = false;
-			k = false;
+			pausePressed = false;
 			// timeScale must be restored before loading. It persists across scenes, and the new
 			// level would otherwise start frozen.
 			Time.timeScale = 1f;
@@ -329,7 +329,7 @@ public class Pause : MonoBehaviour {
 			
 			pause = false;
 			resume = false;
-			k = false;
+			pausePressed = false;
 			Time.timeScale = 1f;
 			
 			// Scene 0 is loaded here as the main menu.

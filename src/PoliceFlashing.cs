@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class PoliceFlashing : MonoBehaviour {
 
-	bool i;
+	bool redOn;
 	
 	void Start () {
 	
@@ -75,25 +75,25 @@ public class PoliceFlashing : MonoBehaviour {
 
 		// Toggling is scheduled every 0.3 s. The IsInvoking check keeps more than one pending call
 		// from being queued.
-		if (!IsInvoking ("d")) 
+		if (!IsInvoking ("Flash")) 
 		{
-			Invoke ("d", 0.3f);
+			Invoke ("Flash", 0.3f);
 		}
 	}
 
-	void d ()
+	void Flash ()
 	{
-		if (i)
+		if (redOn)
 		{
-			i = false;
+			redOn = false;
 		}
 		else 
 		{
-			i = true;
+			redOn = true;
 		}
 
 		// Red and blue are always in opposite states, so they alternate.
-		if (i) 
+		if (redOn) 
 		{	
 			if (gameObject.name == "Redlight") 
 			{

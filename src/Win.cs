@@ -16,8 +16,8 @@ public class Win : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		// This runs every frame while a win flag holds, so the unlock writes repeat until f clears
-		// the flags.
+		// This runs every frame while a win flag holds, so the unlock writes repeat until LoadMenu
+		// clears the flags.
 		if (FireWeapon.explosion || Distance.win || DistanceSnow.win)
 		{
 			guiText.text = "MISSION COMPLETED!";
@@ -60,11 +60,11 @@ public class Win : MonoBehaviour {
 				PlayerPrefs.Save ();
 			}
 
-			// Without this check, every frame would queue one more call of f, each five seconds
-			// later.
-			if (!IsInvoking ("f"))
+			// Without this check, every frame would queue one more call of LoadMenu, each five
+			// seconds later.
+			if (!IsInvoking ("LoadMenu"))
 			{
-				Invoke ("f", 5);
+				Invoke ("LoadMenu", 5);
 			}
 		}
 	}
@@ -73,7 +73,7 @@ public class Win : MonoBehaviour {
 	/// Static fields keep their values across scene loads, so every flag and counter is reset
 	/// before LoadLevel runs.
 	/// </summary>
-	void f()
+	void LoadMenu()
 	{
 		//gui
 		BotControl.fail = false;
@@ -179,7 +179,7 @@ public class Win : MonoBehaviour {
         
         Pause.pause = false;
         Pause.resume = false;
-        Pause.k = false;
+        Pause.pausePressed = false;
 
 		// Odd levels load scene 1 and even levels load scene 2; any other lvl value loads nothing.
 		if (BotControl.lvl == 1 | BotControl.lvl == 3 | BotControl.lvl == 5)
