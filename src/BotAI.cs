@@ -45,7 +45,7 @@ public class BotAI : MonoBehaviour {
     /// <summary>
     /// Dead zone in degrees around the target heading, inside which steer stays 0.
     /// </summary>
-    float o = 1;
+    float deadZone = 1;
 
 	void Update () {
 
@@ -126,15 +126,15 @@ public class BotAI : MonoBehaviour {
 
         if (!back)
         {
-            if (angle <= 180 && angle >= o)
+            if (angle <= 180 && angle >= deadZone)
             {
-                if (transform.eulerAngles.y < angle + 180 && transform.eulerAngles.y > angle + o)
+                if (transform.eulerAngles.y < angle + 180 && transform.eulerAngles.y > angle + deadZone)
                 {
                     steer = -1f;
                 }
                 else
                 {
-                    if (transform.eulerAngles.y >= angle + 180 || transform.eulerAngles.y < angle - o)
+                    if (transform.eulerAngles.y >= angle + 180 || transform.eulerAngles.y < angle - deadZone)
                     {
                         steer = 1f;
                     }
@@ -143,15 +143,15 @@ public class BotAI : MonoBehaviour {
                 }
             }
 
-            if (angle > 180 && angle <= 360 - o)
+            if (angle > 180 && angle <= 360 - deadZone)
             {
-                if (transform.eulerAngles.y > angle - 180 && transform.eulerAngles.y < angle - o)
+                if (transform.eulerAngles.y > angle - 180 && transform.eulerAngles.y < angle - deadZone)
                 {
                     steer = 1f;
                 }
                 else
                 {
-                    if (transform.eulerAngles.y <= angle - 180 || transform.eulerAngles.y > angle + o)
+                    if (transform.eulerAngles.y <= angle - 180 || transform.eulerAngles.y > angle + deadZone)
                     {
                         steer = -1f;
                     }
@@ -161,38 +161,38 @@ public class BotAI : MonoBehaviour {
             }
 
 
-            // Targets within o of 0 or 360 need their own wrap-around comparison, because angle-o
-            // or angle+o would leave the 0..360 range.
-            if (angle < o)
+            // Targets within deadZone of 0 or 360 need their own wrap-around comparison, because
+            // angle-deadZone or angle+deadZone would leave the 0..360 range.
+            if (angle < deadZone)
             {
                 steer = 0;
                 if (transform.eulerAngles.y <= 180 + angle)
                 {
-                    if (transform.eulerAngles.y > angle + o)
+                    if (transform.eulerAngles.y > angle + deadZone)
                     {
                         steer = -1f;
                     }
                 }
                 if (transform.eulerAngles.y > 180 + angle)
                 {
-                    if (transform.eulerAngles.y < 360 + angle - o)
+                    if (transform.eulerAngles.y < 360 + angle - deadZone)
                     {
                         steer = 1f;
                     }
                 }
             }
 
-            if (angle > 360 - o)
+            if (angle > 360 - deadZone)
             {
                 steer = 0;
                 if (transform.eulerAngles.y >= angle - 180)
                 {
-                    if (transform.eulerAngles.y < angle - o)
+                    if (transform.eulerAngles.y < angle - deadZone)
                     {
                         steer = 1f;
                     }
                 }
-                if (transform.eulerAngles.y > angle + o - 360)
+                if (transform.eulerAngles.y > angle + deadZone - 360)
                 {
                     if (transform.eulerAngles.y < angle - 180)
                     {

@@ -41,7 +41,7 @@ public class BotMission3 : MonoBehaviour {
 	public static float relativeSpeed;
 	public static bool BTouch;
 	public static bool BCube;
-	private int hitCount = 1;
+	private int layerMask = 1;
 	private AudioSource source;
 	public static Collider ignored;
 	public GameObject cube;
@@ -283,8 +283,8 @@ public class BotMission3 : MonoBehaviour {
 	
 	/// <summary>
 	/// Each checkpoint TriggerN sets collideN and turn when the car's heading falls in that
-	/// checkpoint's range; otherwise it sets collN. eulerAngles.y is in [0, 360). The boundary
-	/// values 90, 180 and 270 fall to the else branch.
+	/// checkpoint's range; otherwise it sets collN. eulerAngles.y is in [0, 360). A heading
+	/// exactly on its check's bound (90 and 270, or 180) falls to the else branch.
 	/// </summary>
 	void OnTriggerEnter(Collider collider) {
 

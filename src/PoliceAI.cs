@@ -13,7 +13,7 @@ public class PoliceAI : MonoBehaviour {
     public static float currentSteer = 0;
     public static float accel=0;    
 
-    float o = 1; 
+    float deadZone = 1; 
     float ang = 30;    
 
     float maxSpeed = 0;
@@ -83,13 +83,13 @@ public class PoliceAI : MonoBehaviour {
         // Bearing to the player in degrees clockwise from +z, in 0..360, matching eulerAngles.y.
         // Example: player 10 ahead in z and 10 to the right in x gives Atan(1) = 45 degrees.
         if (posPlayer.z > pos.z && posPlayer.x >= pos.x)
-            angleNear = Mathf.Atan((posPlayer.x - pos.x) / (posPlayer.z - pos.z)) * 180 / 3.1415927f;
+            angleNear = Mathf.Atan((posPlayer.x - pos.x) / (posPlayer.z - pos.z)) * 180 / Mathf.PI;
         if (posPlayer.z < pos.z && posPlayer.x >= pos.x)
-            angleNear = 180 - Mathf.Atan((posPlayer.x - pos.x) / (pos.z - posPlayer.z)) * 180 / 3.1415927f;
+            angleNear = 180 - Mathf.Atan((posPlayer.x - pos.x) / (pos.z - posPlayer.z)) * 180 / Mathf.PI;
         if (posPlayer.z < pos.z && posPlayer.x <= pos.x)
-            angleNear = 180 + Mathf.Atan((pos.x - posPlayer.x) / (pos.z - posPlayer.z)) * 180 / 3.1415927f;
+            angleNear = 180 + Mathf.Atan((pos.x - posPlayer.x) / (pos.z - posPlayer.z)) * 180 / Mathf.PI;
         if (posPlayer.z > pos.z && posPlayer.x <= pos.x)
-            angleNear = 360 - Mathf.Atan((pos.x - posPlayer.x) / (posPlayer.z - pos.z)) * 180 / 3.1415927f;
+            angleNear = 360 - Mathf.Atan((pos.x - posPlayer.x) / (posPlayer.z - pos.z)) * 180 / Mathf.PI;
         // When z is equal, the four Atan branches are skipped to avoid dividing by zero. If both x
         // and z are equal, angleNear keeps its previous value.
         if (posPlayer.z == pos.z && posPlayer.x > pos.x) {
@@ -292,55 +292,55 @@ public class PoliceAI : MonoBehaviour {
             }
         }
 
-        // Steer toward angle by the shorter turn, with a dead band of o degrees. The four ranges
-        // cover targets near 360, near 0, 0..180 and 180..360, so that the wrap is handled.
+        // Steer toward angle by the shorter turn, with a dead band of deadZone degrees. The four
+        // ranges cover targets near 360, near 0, 0..180 and 180..360, so that the wrap is handled.
         if (!back&&!stop&&trigger>0) {
             // Example: angle 359.5 and heading 200: 200 is at least 179.5 and below 358.5, so
             // steer = 1, a right turn.
-            if (angle > 360-o) {
+            if (angle > 360-deadZone) {
                 steer = 0;
                 if (transform.eulerAngles.y >= angle-180) {
-                    if (transform.eulerAngles.y < angle - o) {
+                    if (transform.eulerAngles.y < angle - deadZone) {
                         steer = 1;
                     }
                 }
-                if (transform.eulerAngles.y > angle+o - 360 ) {
+                if (transform.eulerAngles.y > angle+deadZone - 360 ) {
                     if (transform.eulerAngles.y < angle-180 ) {
                         steer = -1;
                     }
                 }
             }
            
-            if (angle < o) {
+            if (angle < deadZone) {
                 steer = 0;
                 if (transform.eulerAngles.y <= 180 + angle) {
-                    if (transform.eulerAngles.y > angle+o) {
+                    if (transform.eulerAngles.y > angle+deadZone) {
                         steer = -1;
                     }
                 }
                 if (transform.eulerAngles.y > 180 + angle) {
-                    if (transform.eulerAngles.y < 360 + angle-o) {
+                    if (transform.eulerAngles.y < 360 + angle-deadZone) {
                         steer = 1;
                     }
                 }
             }
             
-            if (angle <= 180&& angle >= o  ) {
-                if (transform.eulerAngles.y < angle + 180 && transform.eulerAngles.y > angle + o) {
+            if (angle <= 180&& angle >= deadZone  ) {
+                if (transform.eulerAngles.y < angle + 180 && transform.eulerAngles.y > angle + deadZone) {
                     steer = -1;
                 }
-                else if (transform.eulerAngles.y >= angle + 180 || transform.eulerAngles.y < angle - o)
+                else if (transform.eulerAngles.y >= angle + 180 || transform.eulerAngles.y < angle - deadZone)
                 {
                     steer = 1;
                 }
                 else
                     steer = 0;
             }
-            if (angle > 180 && angle <= 360-o) {
-                if (transform.eulerAngles.y > angle - 180 && transform.eulerAngles.y < angle - o) {
+            if (angle > 180 && angle <= 360-deadZone) {
+                if (transform.eulerAngles.y > angle - 180 && transform.eulerAngles.y < angle - deadZone) {
                     steer = 1;
                 }
-                else if (transform.eulerAngles.y <= angle-180 || transform.eulerAngles.y>angle+o)
+                else if (transform.eulerAngles.y <= angle-180 || transform.eulerAngles.y>angle+deadZone)
                 {
                     steer = -1;
                 }
@@ -558,7 +558,8 @@ public class PoliceAI : MonoBehaviour {
 
     /// <summary>
     /// Runs every physics step inside a corner cube. It steers toward angle offset by ang, 30
-    /// degrees, to cut the corner, replacing Update's steer for this frame.
+    /// degrees, to cut the corner. Update runs after it and sets steer again unless back or stop
+    /// is set or trigger is 0.
     /// </summary>
     void OnTriggerStay(Collider coll) {
         if (coll.gameObject.name == "Cube1") {//low
@@ -568,11 +569,11 @@ public class PoliceAI : MonoBehaviour {
 
                 // Example: trigger 4 gives angle 90, so the band is heading above 240 or below 59
                 // for steer = 1, and 61..240 for steer = -1.
-                if ((transform.eulerAngles.y > angle + 180 - ang) || (transform.eulerAngles.y < angle - ang - o)) {
+                if ((transform.eulerAngles.y > angle + 180 - ang) || (transform.eulerAngles.y < angle - ang - deadZone)) {
                     steer = 1;
                 }
                 if (transform.eulerAngles.y <= angle + 180 - ang) {
-                    if (transform.eulerAngles.y > angle - ang + o) {
+                    if (transform.eulerAngles.y > angle - ang + deadZone) {
                         steer = -1;
                     }
                 }
@@ -581,11 +582,11 @@ public class PoliceAI : MonoBehaviour {
             {
                 steer = 0;
 
-                if ((transform.eulerAngles.y < angle - 180 + ang) || (transform.eulerAngles.y > angle + ang + o)) {
+                if ((transform.eulerAngles.y < angle - 180 + ang) || (transform.eulerAngles.y > angle + ang + deadZone)) {
                     steer = -1;
                 }
                 if (transform.eulerAngles.y >= ang + angle - 180) {
-                    if (transform.eulerAngles.y < angle + ang - o) {
+                    if (transform.eulerAngles.y < angle + ang - deadZone) {
                         steer = 1;
                     }
                 }
@@ -596,11 +597,11 @@ public class PoliceAI : MonoBehaviour {
             if (trigger == 4)//вправо.вниз
             {
                 steer = 0;
-                if (transform.eulerAngles.y > angle + 180 + ang || transform.eulerAngles.y < angle + ang - o) {
+                if (transform.eulerAngles.y > angle + 180 + ang || transform.eulerAngles.y < angle + ang - deadZone) {
                     steer = 1;
                 }
                 if (transform.eulerAngles.y <= angle + 180 + ang) {
-                    if (transform.eulerAngles.y > angle + ang + o) {
+                    if (transform.eulerAngles.y > angle + ang + deadZone) {
                         steer = -1;
                     }
                 }
@@ -608,11 +609,11 @@ public class PoliceAI : MonoBehaviour {
             if (trigger == 3)//вниз.влево
             {
                 steer = 0;
-                if (transform.eulerAngles.y < angle - 180 - ang || transform.eulerAngles.y > angle - ang + o) {
+                if (transform.eulerAngles.y < angle - 180 - ang || transform.eulerAngles.y > angle - ang + deadZone) {
                     steer = -1;
                 }
                 if (transform.eulerAngles.y >= -ang + angle - 180) {
-                    if (transform.eulerAngles.y < angle - ang - o) {
+                    if (transform.eulerAngles.y < angle - ang - deadZone) {
                         steer = 1;
                     }
                 }
@@ -622,11 +623,11 @@ public class PoliceAI : MonoBehaviour {
             if (trigger == 1)//влево.вверх
             {
                 steer = 0;
-                if ((transform.eulerAngles.y > angle + 180 - ang) || (transform.eulerAngles.y < angle - ang - o)) {
+                if ((transform.eulerAngles.y > angle + 180 - ang) || (transform.eulerAngles.y < angle - ang - deadZone)) {
                     steer = 1;
                 }
                 if (transform.eulerAngles.y <= angle + 180 - ang) {
-                    if (transform.eulerAngles.y > angle - ang + o) {
+                    if (transform.eulerAngles.y > angle - ang + deadZone) {
                         steer = -1;
                     }
                 }
@@ -635,11 +636,11 @@ public class PoliceAI : MonoBehaviour {
             {
                 steer = 0;
                 if (transform.eulerAngles.y < angle + 180 + ang) {
-                    if (transform.eulerAngles.y > angle + ang + o) {
+                    if (transform.eulerAngles.y > angle + ang + deadZone) {
                         steer = -1;
                     }
                 }
-                if (transform.eulerAngles.y >= ang + angle + 180 || transform.eulerAngles.y < angle + ang - o) {
+                if (transform.eulerAngles.y >= ang + angle + 180 || transform.eulerAngles.y < angle + ang - deadZone) {
                     steer = 1;
                 }
             }
@@ -649,22 +650,22 @@ public class PoliceAI : MonoBehaviour {
             {
                 steer = 0;
                 if (transform.eulerAngles.y > angle - 180 + ang) {
-                    if (transform.eulerAngles.y < angle + ang - o) {
+                    if (transform.eulerAngles.y < angle + ang - deadZone) {
                         steer = 1;
                     }
                 }
-                if (transform.eulerAngles.y <= angle - 180 + ang || transform.eulerAngles.y > angle + ang + o) {
+                if (transform.eulerAngles.y <= angle - 180 + ang || transform.eulerAngles.y > angle + ang + deadZone) {
                     steer = -1;
                 }
             }
             if (trigger == 2)//вверх.влево
             {
                 steer = 0;
-                if (transform.eulerAngles.y < angle + 180 - ang || transform.eulerAngles.y > 360 + angle - ang + o) {
+                if (transform.eulerAngles.y < angle + 180 - ang || transform.eulerAngles.y > 360 + angle - ang + deadZone) {
                     steer = -1;
                 }
                 if (transform.eulerAngles.y >= -ang + angle + 180) {
-                    if (transform.eulerAngles.y < 360 + angle - ang - o) {
+                    if (transform.eulerAngles.y < 360 + angle - ang - deadZone) {
                         steer = 1;
                     }
                 }

@@ -16,7 +16,7 @@ public class PoliceBotAI1 : MonoBehaviour
 	public static bool stopLight;
 	public static float torque;
 	public static float angle;
-	float o = 1f;
+	float deadZone = 1f;
 	public static float angleNear;
 	public static float steer;
 	public static float accel;
@@ -96,9 +96,9 @@ public class PoliceBotAI1 : MonoBehaviour
 			}
 			torque = 80f;
 		}
-		// Both are on the same heading and the player is 1 to 5 sections behind, wrapping below 1.
-		// For example, field 3 matches players in sections 1, 2 and 20 to 22. The bot then coasts
-		// and copies the player's heading.
+		// Both direction flags are false and the player is 1 to 5 sections behind, wrapping below
+		// 1. For example, field 3 matches players in sections 1, 2 and 20 to 22. The bot then
+		// coasts and copies the player's direction flag.
 		if (rightDirect == false && VehicleControl.rightDirect == false) {
 			if (field >= 6) {
 				if (VehicleControl.field < field && VehicleControl.field >= field - 5) {
@@ -332,52 +332,52 @@ public class PoliceBotAI1 : MonoBehaviour
 	
 		
 		// Steer -1 when the heading lies in the half-turn clockwise of the target and +1
-		// otherwise, with an o-degree dead band. For example, with a target of 90, a heading of
-		// 120 gives -1 and a heading of 60 gives +1. Targets within o of 0 or 360 get their own
-		// cases because angle ± 180 would cross the seam.
+		// otherwise, with a dead band of deadZone degrees. For example, with a target of 90, a
+		// heading of 120 gives -1 and a heading of 60 gives +1. Targets within deadZone of 0 or 360
+		// get their own cases because angle ± 180 would cross the seam.
 		if (back == false) {
-			if (angle <= 180f && angle >= o) {
-				if (transform.eulerAngles.y < angle + 180f && transform.eulerAngles.y > angle + o) {
+			if (angle <= 180f && angle >= deadZone) {
+				if (transform.eulerAngles.y < angle + 180f && transform.eulerAngles.y > angle + deadZone) {
 					steer = -1f;
-				} else if (transform.eulerAngles.y >= angle + 180f || transform.eulerAngles.y < angle - o) {
+				} else if (transform.eulerAngles.y >= angle + 180f || transform.eulerAngles.y < angle - deadZone) {
 					
 					steer = 1f;
 				} else {
 					steer = 0f;
 				}
 			}
-			if (angle > 180f && angle <= 360f - o) {
-				if (transform.eulerAngles.y > angle - 180f && transform.eulerAngles.y < angle - o) {
+			if (angle > 180f && angle <= 360f - deadZone) {
+				if (transform.eulerAngles.y > angle - 180f && transform.eulerAngles.y < angle - deadZone) {
 					steer = 1f;
-				} else if (transform.eulerAngles.y <= angle - 180f || transform.eulerAngles.y > angle + o) {
+				} else if (transform.eulerAngles.y <= angle - 180f || transform.eulerAngles.y > angle + deadZone) {
 					
 					steer = -1f;
 				} else {
 					steer = 0f;
 				}
 			}
-			if (angle < o) {
+			if (angle < deadZone) {
 				steer = 0f;
 				if (transform.eulerAngles.y <= 180 + angle) {
-					if (transform.eulerAngles.y > angle + o) {
+					if (transform.eulerAngles.y > angle + deadZone) {
 						steer = -1f;
 					}
 				} 
 				if (transform.eulerAngles.y > 180 + angle) {
-					if (transform.eulerAngles.y < 360 + angle - o) {
+					if (transform.eulerAngles.y < 360 + angle - deadZone) {
 						steer = 1f;
 					}
 				}
 			}
 			
-			if (angle > 360f - o) {
+			if (angle > 360f - deadZone) {
 				steer = 0f;
 				if (transform.eulerAngles.y >= angle - 180) {
-					if (transform.eulerAngles.y < angle - o) {
+					if (transform.eulerAngles.y < angle - deadZone) {
 						steer = 1f;
 					}
 				} 
-				if (transform.eulerAngles.y > angle + o - 360) {
+				if (transform.eulerAngles.y > angle + deadZone - 360) {
 					if (transform.eulerAngles.y < angle - 180) {
 						steer = -1f;
 					}
@@ -536,9 +536,9 @@ public class PoliceBotAI1 : MonoBehaviour
 		
 		// This runs after every other steering step except the win check, so its steer = -1
 		// replaces any earlier value but the reverse block's steer, which stands while reversing
-		// and turns the car the way -1 does forward. It applies when the two headings differ and
-		// the sections are more than one apart. Sections 1 and 22 count as neighbours, which is
-		// why they get separate range checks.
+		// and turns the car the way -1 does forward. It applies when the two direction flags
+		// differ and the sections are more than one apart. Sections 1 and 22 count as neighbours,
+		// which is why they get separate range checks.
 		float reverseSteer = steer;
 		if (field != 1 && field != triggersCount && VehicleControl.field != 1 && VehicleControl.field != triggersCount) {
 			if (Mathf.Abs (field - VehicleControl.field) > 1) {

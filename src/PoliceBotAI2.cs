@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class PoliceBotAI2 : MonoBehaviour
 {
-	private float o = 1f; // ausreichabstand
+	private float deadZone = 1f; // ausreichabstand
 	private float maxForwardDistance = 25f;
 	private float nearForwardDistance = 15f;
 	private float sideDistance = 20f;
@@ -457,16 +457,16 @@ public class PoliceBotAI2 : MonoBehaviour
 
 
 					// die Wegfindung mittel den Winkel
-					if (angle <= 180 && angle >= o) 
+					if (angle <= 180 && angle >= deadZone) 
 					{
 						if (transform.eulerAngles.y < angle + 180) 
 						{
-							if (transform.eulerAngles.y > angle + o) 
+							if (transform.eulerAngles.y > angle + deadZone) 
 							{
 								steer = -1;
 							} else 
 							{
-								if (transform.eulerAngles.y >= angle + 180 || transform.eulerAngles.y < angle - o)
+								if (transform.eulerAngles.y >= angle + 180 || transform.eulerAngles.y < angle - deadZone)
 								{
 									steer = 1;
 								} else 
@@ -476,7 +476,7 @@ public class PoliceBotAI2 : MonoBehaviour
 							} 
 						} else 
 						{
-							if (transform.eulerAngles.y >= angle + 180 || transform.eulerAngles.y < angle - o)
+							if (transform.eulerAngles.y >= angle + 180 || transform.eulerAngles.y < angle - deadZone)
 							{
 								steer = 1;
 							} else 
@@ -485,16 +485,16 @@ public class PoliceBotAI2 : MonoBehaviour
 							} 
 						} 
 					} 
-					if (angle > 180 && angle <= 360 - o) 
+					if (angle > 180 && angle <= 360 - deadZone) 
 					{
 						if (transform.eulerAngles.y > angle - 180) 
 						{
-							if (transform.eulerAngles.y < angle - o) 
+							if (transform.eulerAngles.y < angle - deadZone) 
 							{
 								steer = 1;
 							} else 
 							{
-								if (transform.eulerAngles.y <= angle - 180 || transform.eulerAngles.y > angle + o)
+								if (transform.eulerAngles.y <= angle - 180 || transform.eulerAngles.y > angle + deadZone)
 								{	
 									steer = -1;
 								} else 
@@ -504,7 +504,7 @@ public class PoliceBotAI2 : MonoBehaviour
 							} 
 						} else 
 						{
-							if (transform.eulerAngles.y <= angle - 180 || transform.eulerAngles.y > angle + o) 
+							if (transform.eulerAngles.y <= angle - 180 || transform.eulerAngles.y > angle + deadZone) 
 							{	
 								steer = -1;
 							} else 
@@ -513,39 +513,39 @@ public class PoliceBotAI2 : MonoBehaviour
 							} 
 						} 
 					}
-					// Targets within o of 0 or 360 need their own cases because the dead band
-					// would cross the seam.
-					if (angle < o) 
+					// Targets within deadZone of 0 or 360 need their own cases because the dead
+					// band would cross the seam.
+					if (angle < deadZone) 
 					{
 						steer = 0;
 						if (transform.eulerAngles.y <= 180 + angle)
 						{
-							if (transform.eulerAngles.y > angle + o) 
+							if (transform.eulerAngles.y > angle + deadZone) 
 							{
 								steer = -1;
 							}
 						}
 						if (transform.eulerAngles.y > 180 + angle)
 						{
-							if (transform.eulerAngles.y < 360 + angle - o) 
+							if (transform.eulerAngles.y < 360 + angle - deadZone) 
 							{
 								steer = 1;
 							}
 						}
 					}
-					if (angle > 360 - o) 
+					if (angle > 360 - deadZone) 
 					{
 						steer = 0;
 						if (transform.eulerAngles.y >= angle - 180) 
 						{
-							if (transform.eulerAngles.y < angle - o) 
+							if (transform.eulerAngles.y < angle - deadZone) 
 							{
 								steer = 1;
 							}
 						
 
 						}
-						if (transform.eulerAngles.y > angle + o - 360) 
+						if (transform.eulerAngles.y > angle + deadZone - 360) 
 						{
 							if (transform.eulerAngles.y < angle - 180) 
 							{

@@ -7,7 +7,7 @@ public class PoliceBotAI3 : MonoBehaviour
 
 	public static float wheelAng;
 
-	private float o = 1;
+	private float deadZone = 1;
 	private float maxForwardDistance = 25f;
 	private float nearForwardDistance = 1f;
 	private float sideDistance = 20f;
@@ -381,53 +381,53 @@ public class PoliceBotAI3 : MonoBehaviour
 				}
 				
 				if (!back) {
-						// The car turns toward angle the shorter way, with a dead band of o
-						// degrees. -1 is set when the heading lies between angle + o and angle +
-						// 180.
-						if (angle <= 180 && angle >= o) {
-								if (transform.eulerAngles.y < angle + 180 && transform.eulerAngles.y > angle + o) {
+						// The car turns toward angle the shorter way, with a dead band of deadZone
+						// degrees. -1 is set when the heading lies between angle + deadZone and
+						// angle + 180.
+						if (angle <= 180 && angle >= deadZone) {
+								if (transform.eulerAngles.y < angle + 180 && transform.eulerAngles.y > angle + deadZone) {
 										steer = -1;
-								} else if (transform.eulerAngles.y >= angle + 180 || transform.eulerAngles.y < angle - o) {
+								} else if (transform.eulerAngles.y >= angle + 180 || transform.eulerAngles.y < angle - deadZone) {
 										steer = 1;
 								} else {
 										steer = 0;
 								}
 						}
 						
-						if (angle > 180 && angle <= 360 - o) {
-								if (transform.eulerAngles.y > angle - 180 && transform.eulerAngles.y < angle - o) {
+						if (angle > 180 && angle <= 360 - deadZone) {
+								if (transform.eulerAngles.y > angle - 180 && transform.eulerAngles.y < angle - deadZone) {
 										steer = 1;
-								} else if (transform.eulerAngles.y <= angle - 180 || transform.eulerAngles.y > angle + o) {
+								} else if (transform.eulerAngles.y <= angle - 180 || transform.eulerAngles.y > angle + deadZone) {
 										steer = -1;
 								} else {
 										steer = 0;
 								}
 						}
 						
-						// Targets within o of 0 or 360 need their own cases because the dead band
-						// wraps across 0.
-						if (angle < o) {
+						// Targets within deadZone of 0 or 360 need their own cases because the dead
+						// band wraps across 0.
+						if (angle < deadZone) {
 								steer = 0;
 								if (transform.eulerAngles.y <= 180 + angle) {
-										if (transform.eulerAngles.y > angle + o) {
+										if (transform.eulerAngles.y > angle + deadZone) {
 												steer = -1;
 										}
 								}
 								if (transform.eulerAngles.y > 180 + angle) {
-										if (transform.eulerAngles.y < 360 + angle - o) {
+										if (transform.eulerAngles.y < 360 + angle - deadZone) {
 												steer = 1;
 										}
 								}
 						}
 						
-						if (angle > 360 - o) {
+						if (angle > 360 - deadZone) {
 								steer = 0;
 								if (transform.eulerAngles.y >= angle - 180) {
-										if (transform.eulerAngles.y < angle - o) {
+										if (transform.eulerAngles.y < angle - deadZone) {
 												steer = 1;
 										}
 								}
-								if (transform.eulerAngles.y > angle + o - 360) {
+								if (transform.eulerAngles.y > angle + deadZone - 360) {
 										if (transform.eulerAngles.y < angle - 180) {
 												steer = -1;
 										}
@@ -473,7 +473,7 @@ public class PoliceBotAI3 : MonoBehaviour
 				}
 		
 				// With both rays hit, the car turns away from the closer hit. Within 0.05 of each
-				// other it holds straight, and wheelAng keeps the right-ray value.
+				// other it holds straight, and wheelAng keeps the nearer ray's value.
 				if (hitL && hitR) {
 						steer = 0;
 						if (distanceL < distanceR) {

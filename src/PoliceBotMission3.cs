@@ -16,7 +16,7 @@ public class PoliceBotMission3 : MonoBehaviour
 	/// <summary>
 	/// Dead zone in degrees around the target heading. Inside it the steering code sets steer to 0.
 	/// </summary>
-	float o = 1.0f;
+	float deadZone = 1.0f;
 	public static float wheelAng;
 	/// <summary>
 	/// Reach of the four curb rays. It is also the divisor that scales wheelAng from curb distance.
@@ -49,7 +49,7 @@ public class PoliceBotMission3 : MonoBehaviour
 	/// <summary>
 	/// Passed to Physics.Raycast as the layer mask. The value 1 means only layer 0 is tested.
 	/// </summary>
-	int hitCount = 1;
+	int layerMask = 1;
 
 	public GameObject lazerR;
 	public GameObject lazerL;
@@ -243,13 +243,13 @@ public class PoliceBotMission3 : MonoBehaviour
 		hitCurb = false;
 		// The rays stop at the player's distance. A curb only counts if it lies between the bot
 		// and the player.
-		if (Physics.Raycast(rayPosL, out hitL1, distance, hitCount)) {
+		if (Physics.Raycast(rayPosL, out hitL1, distance, layerMask)) {
 			if (hitL1.transform.tag == "Curb")
 			{
 				hitCurb = true;		
 			}
 		}
-		if (Physics.Raycast(rayPosR, out hitR1, distance, hitCount)) {
+		if (Physics.Raycast(rayPosR, out hitR1, distance, layerMask)) {
 			if (hitR1.transform.tag == "Curb") 
 			{
 			    hitCurb = true;
@@ -259,7 +259,7 @@ public class PoliceBotMission3 : MonoBehaviour
 		
 		// A curb on the path leaves noHit false, which later switches steering to the
 		// curb-avoidance rays.
-		if (Physics.Raycast (rayPosL, out hitL1, distance, hitCount) || Physics.Raycast (rayPosR, out hitR1, distance, hitCount))
+		if (Physics.Raycast (rayPosL, out hitL1, distance, layerMask) || Physics.Raycast (rayPosR, out hitR1, distance, layerMask))
 		{
 			if (hitCurb)
 			{
@@ -438,18 +438,19 @@ public class PoliceBotMission3 : MonoBehaviour
 		//----------------------------------------------------------Steer
 		if (!back)
 		{			
-			// The sign of steer is chosen by the shorter way round to the bearing, with the o dead
-			// zone. The two edge blocks below handle bearings within o of 0 or 360.
-			if (angle <= 180 && angle >= o)
+			// The sign of steer is chosen by the shorter way round to the bearing, with a dead zone
+			// of deadZone degrees. The two edge blocks below handle bearings within deadZone of 0 or
+			// 360.
+			if (angle <= 180 && angle >= deadZone)
 			{
 				
-				if(transform.eulerAngles.y < angle + 180 && transform.eulerAngles.y > angle + o)
+				if(transform.eulerAngles.y < angle + 180 && transform.eulerAngles.y > angle + deadZone)
 				{
 					steer = -1;
 				}
 				else
 				{
-					if(transform.eulerAngles.y >= angle + 180 || transform.eulerAngles.y < angle - o)
+					if(transform.eulerAngles.y >= angle + 180 || transform.eulerAngles.y < angle - deadZone)
 					{
 						steer = 1;
 					}
@@ -460,16 +461,16 @@ public class PoliceBotMission3 : MonoBehaviour
 				}
 			}
 			
-			if (angle > 180 && angle <= 360 - o)
+			if (angle > 180 && angle <= 360 - deadZone)
 			{
 				
-				if(transform.eulerAngles.y > angle - 180 && transform.eulerAngles.y < angle - o)
+				if(transform.eulerAngles.y > angle - 180 && transform.eulerAngles.y < angle - deadZone)
 				{
 					steer = 1;
 				}
 				else
 				{
-					if(transform.eulerAngles.y <= angle - 180 || transform.eulerAngles.y > angle + o)
+					if(transform.eulerAngles.y <= angle - 180 || transform.eulerAngles.y > angle + deadZone)
 					{
 						steer = -1;
 					}
@@ -480,19 +481,19 @@ public class PoliceBotMission3 : MonoBehaviour
 				}
 			}
 			
-			if (angle < o)
+			if (angle < deadZone)
 			{
 				steer = 0;
 				if (transform.eulerAngles.y <= 180 + angle)
 				{
-					if (transform.eulerAngles.y > angle + o)
+					if (transform.eulerAngles.y > angle + deadZone)
 					{
 						steer = -1;
 					}
 				}
 				if (transform.eulerAngles.y > 180 + angle)
 				{
-					if (transform.eulerAngles.y < 360 + angle - o)
+					if (transform.eulerAngles.y < 360 + angle - deadZone)
 					{
 						steer = 1;
 					}
@@ -500,17 +501,17 @@ public class PoliceBotMission3 : MonoBehaviour
 			} 
 			
 			
-			if (angle > 360 - o)
+			if (angle > 360 - deadZone)
 			{
 				steer = 0;
 				if (transform.eulerAngles.y >= angle - 180)
 				{
-					if (transform.eulerAngles.y < angle - o)
+					if (transform.eulerAngles.y < angle - deadZone)
 					{
 						steer = 1;
 					}
 				}
-				if (transform.eulerAngles.y > angle + o - 360)
+				if (transform.eulerAngles.y > angle + deadZone - 360)
 				{
 					if (transform.eulerAngles.y < angle - 180)
 					{
@@ -658,7 +659,7 @@ public class PoliceBotMission3 : MonoBehaviour
 
 
 
-		// Side-ray turns are applied last, so they override all steering above at full lock.
+		// Hard turns (turnL, turnR) override the steering above at full lock.
 		if (turnL)
 		{
 			steer = -1;

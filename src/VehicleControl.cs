@@ -270,13 +270,13 @@ public class VehicleControl : MonoBehaviour
 		
 		wheels = new WheelData[4];
 		
-		bool allDrive = (wheelDrive == JWheelDrive.Front || wheelDrive == JWheelDrive.All);
+		bool frontDrive = (wheelDrive == JWheelDrive.Front || wheelDrive == JWheelDrive.All);
 		bool backDrive = (wheelDrive == JWheelDrive.Back || wheelDrive == JWheelDrive.All);
 
 		// Indices are fixed: 0 FR, 1 FL, 2 BR, 3 BL. FixedUpdate treats 2 and 3 as rear wheels
 		// everywhere.
-		wheels[0] = SetWheelParams(wheelFR, maxSteerAngle, allDrive, wheelFR.localPosition.y);
-		wheels[1] = SetWheelParams(wheelFL, maxSteerAngle, allDrive, wheelFL.localPosition.y);
+		wheels[0] = SetWheelParams(wheelFR, maxSteerAngle, frontDrive, wheelFR.localPosition.y);
+		wheels[1] = SetWheelParams(wheelFL, maxSteerAngle, frontDrive, wheelFL.localPosition.y);
 		wheels[2] = SetWheelParams(wheelBR, 0, backDrive, wheelBR.localPosition.y);
 		wheels[3] = SetWheelParams(wheelBL, 0, backDrive, wheelBL.localPosition.y);
 		
@@ -421,28 +421,28 @@ public class VehicleControl : MonoBehaviour
 		
 		hBrake = false;
 
-		// Side grip falls with speed and bottoms out at 0 + k above about 267 km/h. At 100 km/h: a
-		// = 2500, asymptoteF = 2750, extremumF = 5500; b = 2600, asymptoteB = 2860, extremumB =
-		// 5720.
-		float a = 4000f - 15 * speed;
-		if( a < 0 ) {
-			a = 0;
+		// Side grip falls with speed and bottoms out at the minimum grip above about 267 km/h at the
+		// front and 286 km/h at the rear. At 100 km/h: frontGrip = 2500, asymptoteF = 2750,
+		// extremumF = 5500; rearGrip = 2600, asymptoteB = 2860, extremumB = 5720.
+		float frontGrip = 4000f - 15 * speed;
+		if( frontGrip < 0 ) {
+			frontGrip = 0;
 		}
 
-		float b = 4000f - 14 * speed;
-		if (b < 0)
+		float rearGrip = 4000f - 14 * speed;
+		if (rearGrip < 0)
 		{
-			b = 0;
+			rearGrip = 0;
 		}
 
-		float k = 250f;
-		float l = 260f;
+		float frontMinGrip = 250f;
+		float rearMinGrip = 260f;
 
-		asymptoteF = a + k;
-		extremumF = (a + k)*2;
+		asymptoteF = frontGrip + frontMinGrip;
+		extremumF = (frontGrip + frontMinGrip)*2;
 		
-		asymptoteB = b + l;
-		extremumB = (b + l) * 2;
+		asymptoteB = rearGrip + rearMinGrip;
+		extremumB = (rearGrip + rearMinGrip) * 2;
 		
 		asymptoteBF = 10000f;
 		extremumBF = 20000f;
@@ -451,25 +451,25 @@ public class VehicleControl : MonoBehaviour
 		extremumFF = 20000f;
 		
 		if( BotControl.lvl == 3 || BotControl.lvl == 4) {
-			a = 2500f - 13 * speed;
-			if( a < 0 ) {
-			    a = 0;
+			frontGrip = 2500f - 13 * speed;
+			if( frontGrip < 0 ) {
+			    frontGrip = 0;
 			}
 
-			b = 2800f - 13 * speed;
-			if (b < 0)
+			rearGrip = 2800f - 13 * speed;
+			if (rearGrip < 0)
 			{
-				b = 0;
+				rearGrip = 0;
 			}
 
-			k = 140f;
-			l = 150f;
+			frontMinGrip = 140f;
+			rearMinGrip = 150f;
 
-			asymptoteF = a + k ;
-			extremumF = (a + k)*2;
+			asymptoteF = frontGrip + frontMinGrip ;
+			extremumF = (frontGrip + frontMinGrip)*2;
 			
-			asymptoteB = b + l;
-			extremumB = (b + l) * 2;
+			asymptoteB = rearGrip + rearMinGrip;
+			extremumB = (rearGrip + rearMinGrip) * 2;
 			
 			asymptoteBF = asymptoteB*2;
 			extremumBF = extremumB *2;
@@ -479,22 +479,22 @@ public class VehicleControl : MonoBehaviour
 		}
 
 		// This runs after the block above, so on these levels side grip is fixed at 2200. Rear
-		// forward grip keeps that block's speed-based values, e.g. at 100 km/h b = 1500,
+		// forward grip keeps that block's speed-based values, e.g. at 100 km/h rearGrip = 1500,
 		// asymptoteBF = 3300, extremumBF = 6600.
 		if (BotControl.lvl == 3 || BotControl.lvl == 4) {
 			asymptoteF = 2200f;
-			extremumF = (asymptoteF)*2;
+			extremumF = asymptoteF*2;
 			
 			asymptoteB = 2200f;
-			extremumB = (asymptoteB) * 2;
+			extremumB = asymptoteB * 2;
 		}
 
 		if (BotControl.lvl == 5 || BotControl.lvl == 6) {
 			asymptoteF = 5000f;
-			extremumF = (asymptoteF)*2;
+			extremumF = asymptoteF*2;
 			
 			asymptoteB = 5000f;
-			extremumB = (asymptoteB) * 2;
+			extremumB = asymptoteB * 2;
 			
 			asymptoteBF = 10000f;
 			extremumBF = 20000f;
@@ -649,7 +649,7 @@ public class VehicleControl : MonoBehaviour
 
 		// Low-pass toward 5500 * accel, 10% per step. From rest at full throttle the first step
 		// gives 550. Braking below resets it to 0.
-		wantedRPM = (5500f) * accel * 0.1f + wantedRPM * 0.9f;
+		wantedRPM = 5500f * accel * 0.1f + wantedRPM * 0.9f;
 
 		float rpm = 0;
 		int motorizedWheels = 0;
@@ -687,7 +687,7 @@ public class VehicleControl : MonoBehaviour
 					}
 					
 					wantedRPM = 0;
-					col.brakeTorque = 300f;
+					col.brakeTorque = brakeTorque;
 					WD.rotation = curRotation;
 				}
 
@@ -791,7 +791,7 @@ public class VehicleControl : MonoBehaviour
 
                         Particle[currentWheel] = Instantiate (brakeParticle, WD.transform.position, Quaternion.identity) as GameObject;
                         Particle[currentWheel].name = "WheelParticle";
-                        Particle[currentWheel].transform.parent = (transform);
+                        Particle[currentWheel].transform.parent = transform;
                         Particle[currentWheel].AddComponent<AudioSource>().clip = brakeSound;
                             
                     }

@@ -60,10 +60,10 @@ public class Wheel : MonoBehaviour
     {
         Height = Screen.height/100f;
         Width = Screen.width/100f;
-        Vector3 WheelPosition = transform.position;
+        Vector3 screenPosition = transform.position;
       
-        WheelPosition.x = WheelPosition.x * Width;
-        WheelPosition.y = WheelPosition.y * Height;
+        screenPosition.x = screenPosition.x * Width;
+        screenPosition.y = screenPosition.y * Height;
 
       
         wheelSizeCor = Width/Height;
@@ -71,7 +71,7 @@ public class Wheel : MonoBehaviour
         wheelSizeW = wheelSize * (Width + Height/wheelSizeCor);
         wheelSizeH = 1f;
 
-        wheelPosition = new Rect(WheelPosition.x, WheelPosition.y, wheelSizeW, wheelSizeW);
+        wheelPosition = new Rect(screenPosition.x, screenPosition.y, wheelSizeW, wheelSizeW);
         wheelCenter = new Vector2(wheelPosition.x + wheelPosition.width * 0.5f, Screen.height - wheelPosition.y - wheelPosition.height * 0.5f);
 
         touchPosition = Vector2.zero;
@@ -95,10 +95,8 @@ public class Wheel : MonoBehaviour
                 }
             }
 
-            Vector2 WheelPosition2 = touchPosition;
-
             //Get angle between vector from wheel center to touch position and vector pointing up
-            wheelNewAngle = Vector2.Angle(Vector2.up, WheelPosition2 - wheelCenter);
+            wheelNewAngle = Vector2.Angle(Vector2.up, touchPosition - wheelCenter);
 
             // A touch that is gone leaves touchPosition at zero, which gives no angle.
             if (touchPosition != Vector2.zero && Vector2.Distance(touchPosition, wheelCenter) > (wheelPosition.xMax - wheelPosition.xMin) * 0.08f)
@@ -165,7 +163,7 @@ public class Wheel : MonoBehaviour
         {
             if (wheelBeingHeldMause)
             {
-                Vector2 WheelPosition2 = Input.mousePosition;
+                Vector2 mousePosition = Input.mousePosition;
                
                 //Check if the left mouse button has been released
                 if (Input.GetMouseButtonUp(0))
@@ -175,11 +173,11 @@ public class Wheel : MonoBehaviour
 
 
                 //Get angle between vector from wheel center to touch position and vector pointing up
-                wheelNewAngle = Vector2.Angle(Vector2.up, WheelPosition2 - wheelCenter);
+                wheelNewAngle = Vector2.Angle(Vector2.up, mousePosition - wheelCenter);
 
-                if (Vector2.Distance(WheelPosition2, wheelCenter) > (wheelPosition.xMax - wheelPosition.xMin) * 0.08f)
+                if (Vector2.Distance(mousePosition, wheelCenter) > (wheelPosition.xMax - wheelPosition.xMin) * 0.08f)
                 {
-                    if (WheelPosition2.x > wheelCenter.x)
+                    if (mousePosition.x > wheelCenter.x)
                     {
                         wheelAngle -= (wheelNewAngle - wheelTempAngle);
                     }
@@ -206,9 +204,9 @@ public class Wheel : MonoBehaviour
                 //Check if the player is trying to touch the wheel
                 if (Input.GetMouseButtonDown(0) && Vector2.Distance(Input.mousePosition, wheelCenter) < (wheelPosition.xMax - wheelPosition.xMin) * 0.9f)
                 {
-                    Vector2 WheelPosition2 = Input.mousePosition;
+                    Vector2 mousePosition = Input.mousePosition;
                     wheelBeingHeldMause = true;
-                    wheelTempAngle = Vector2.Angle(Vector2.up, WheelPosition2 - wheelCenter);
+                    wheelTempAngle = Vector2.Angle(Vector2.up, mousePosition - wheelCenter);
                 }
 
                 //Move the wheel back if it isn't being held
