@@ -20,7 +20,7 @@ public class Buttons : MonoBehaviour {
 	GUIStyle stTilt = new GUIStyle();
 
 	public Texture2D timerTex;
-	float y;
+	float timerY;
 	
 	void Start () {
 		stPause.normal.background = pause;
@@ -31,11 +31,11 @@ public class Buttons : MonoBehaviour {
 
 		// Vertical position of the timer icon for each level. Levels outside 1–6 leave it at 0.
 		if(BotControl.lvl == 1 || BotControl.lvl == 2 || BotControl.lvl == 3 || BotControl.lvl == 4) {
-			y = 0.06f; 
+			timerY = 0.06f; 
 		}
 		
 		if(BotControl.lvl == 5 || BotControl.lvl == 6) {
-			y = 0.1f; 
+			timerY = 0.1f; 
 		}
 	}
 	
@@ -59,7 +59,7 @@ public class Buttons : MonoBehaviour {
 		}
 		
 		// The icon is square, with its side set from the screen height.
-		GUI.DrawTexture (new Rect (Screen.width*0.25f, Screen.height*y - Screen.height*0.08f/2, Screen.height*0.08f, Screen.height*0.08f),timerTex);
+		GUI.DrawTexture (new Rect (Screen.width*0.25f, Screen.height*timerY - Screen.height*0.08f/2, Screen.height*0.08f, Screen.height*0.08f),timerTex);
 	
 	}
 }

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class FireWeaponBot : MonoBehaviour {
 
-	private System.Random interval;
+	private System.Random random;
 	
 	// Drag a texture to this public variable to create a new decal.
 	public GameObject hitDecal;
@@ -69,7 +69,7 @@ public class FireWeaponBot : MonoBehaviour {
 		//currentHP equal to maxHP
 		currentHP = maxHP;
 
-		interval = new System.Random();
+		random = new System.Random();
 
 		//no shooting near at the beginning
 		muzzleFlash.renderer.enabled = false;
@@ -184,7 +184,7 @@ public class FireWeaponBot : MonoBehaviour {
 	void NextShot(){
 		shoot = true;
 		// Next delay is 300 to 1499 milliseconds, turned into seconds, e.g. 900 becomes 0.9.
-		shotDelay = interval.Next(300,1500);
+		shotDelay = random.Next(300,1500);
 		shotDelay = shotDelay*0.001f;
 	}
 

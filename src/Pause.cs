@@ -36,8 +36,8 @@ public class Pause : MonoBehaviour {
 	/// </summary>
 	public static bool resume ,pausePressed;
 	/// <summary>
-	/// Music on or off is per instance and is not reset on restart. The music source restarts on
-	/// unpause only when this is true.
+	/// Music on or off is per instance, so it is not in the restart reset lists; a reloaded scene
+	/// starts with music on. The music source restarts on unpause only when this is true.
 	/// </summary>
 	public bool music = true;
 	public static bool pause = false;

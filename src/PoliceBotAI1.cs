@@ -392,22 +392,22 @@ public class PoliceBotAI1 : MonoBehaviour
 			hitR = false;
 			
 			steer = 0f;
-			RaycastHit hitLight;
+			RaycastHit laserHit;
 			Ray left = new Ray (lazerL.transform.position, lazerL.transform.forward);
-			if (Physics.Raycast (left, out hitLight, forwardDistance)) {
+			if (Physics.Raycast (left, out laserHit, forwardDistance)) {
 				// Police2 and Police3 count as obstacles so the bots keep apart.
-				if (hitLight.transform.tag == "Curb" || hitLight.transform.name == "Police2" || hitLight.transform.name == "Police3") {
+				if (laserHit.transform.tag == "Curb" || laserHit.transform.name == "Police2" || laserHit.transform.name == "Police3") {
 					hitL = true;
-					distanceL = hitLight.distance;
+					distanceL = laserHit.distance;
 				}
 				
 			}
 			
 			Ray right = new Ray (lazerR.transform.position, lazerR.transform.forward);
-			if (Physics.Raycast (right, out hitLight, forwardDistance)) {
-				if (hitLight.transform.tag == "Curb" || hitLight.transform.name == "Police2" || hitLight.transform.name == "Police3") {
+			if (Physics.Raycast (right, out laserHit, forwardDistance)) {
+				if (laserHit.transform.tag == "Curb" || laserHit.transform.name == "Police2" || laserHit.transform.name == "Police3") {
 					hitR = true;
-					distanceR = hitLight.distance;
+					distanceR = laserHit.distance;
 				}
 				
 			}

@@ -51,7 +51,7 @@ public class ShowBanner : MonoBehaviour {
     public void Show(){
 		// && binds before ||, so types below 4 need their own ad loaded, while any type shows once
 		// a banner is loaded.
-		if ((int)type < 4 && Appodeal.isLoaded((int)type) || Appodeal.isLoaded((int)Appodeal.BANNER)) {
+		if ((int)type < Appodeal.BANNER && Appodeal.isLoaded((int)type) || Appodeal.isLoaded(Appodeal.BANNER)) {
 			Appodeal.show ((int)type);
 		}
     }
